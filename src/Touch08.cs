@@ -61,11 +61,12 @@ public class Touch08 : MonoBehaviour
             {
                 _move = toque.position - _touchPosicionInicial;
             }
-            // Freeing the id lets a new left touch take over. _move is kept, so the player keeps
-            // drifting the same way until the next drag.
+            // Lifting the steering finger stops the player, and freeing the id lets a new left
+            // touch take over.
             if (toque.phase == TouchPhase.Ended && (_dedoIzquierdoId == toque.fingerId))
             {
                 _dedoIzquierdoId = -1;
+                _move = Vector2.zero;
             }
         }
     }
