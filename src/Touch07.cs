@@ -43,10 +43,10 @@ public class Touch07 : MonoBehaviour
                 _move = toque.position - _touchPosicionInicial;
                 _moveAux = _move;
             }
-            if (toque.phase == TouchPhase.Ended)
+            if (toque.phase == TouchPhase.Ended || toque.phase == TouchPhase.Canceled)
             {
-                // Lifting the finger stops the body. The start point is shared by all fingers, so
-                // several fingers interfere.
+                // Lifting the finger, or a touch the system cancels, stops the body. The start point
+                // is shared by all fingers, so several fingers interfere.
                 _move = Vector2.zero;
             }
         }
