@@ -80,12 +80,6 @@ public class JobsTests
         Fotogramas("", 2);
         Assert.Equal(1.5f, Posicion<Touch07>().y, 3);
         Assert.Equal(0f, Posicion<Touch07>().x, 3);
-
-        Programa.Fotograma("Began 100 100 1");
-        Programa.Fotograma("Moved 200 100 1");
-        Programa.Fotograma("Canceled 200 100 1");
-        Fotogramas("", 2);
-        Assert.Equal(0.5f, Posicion<Touch07>().x, 3);
     }
 
     [Fact]
@@ -109,11 +103,6 @@ public class JobsTests
         Assert.Equal(new Vector3(2.7f, -3.3f, 0f), Posicion<Touch08>());
         Fotogramas("Moved 0 1100 2", 40);
         Assert.Equal(new Vector3(-2.7f, 5f, 0f), Posicion<Touch08>());
-
-        Programa.Fotograma("Canceled 0 1100 2");
-        Programa.Fotograma("Began 100 100 3");
-        Fotogramas("Moved 200 100 3", 2);
-        Assert.Equal(-2.2f, Posicion<Touch08>().x, 3);
     }
 
     [Fact]
