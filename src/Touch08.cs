@@ -61,8 +61,8 @@ public class Touch08 : MonoBehaviour
             {
                 _move = toque.position - _touchPosicionInicial;
             }
-            // Lifting the steering finger, or the system cancelling its touch, stops the player, and
-            // freeing the id lets a new left touch take over.
+            // Lifting the steering finger, or the system cancelling its touch, stops the player,
+            // and freeing the id lets a new left touch take over.
             if ((toque.phase == TouchPhase.Ended || toque.phase == TouchPhase.Canceled) && (_dedoIzquierdoId == toque.fingerId))
             {
                 _dedoIzquierdoId = -1;
